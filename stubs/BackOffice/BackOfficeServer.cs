@@ -4,13 +4,11 @@
 // codes) and pictures (images/). State lives in memory: a restart starts from the data file again.
 using System;
 using System.Collections.Generic;
-using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
 using System.Threading;
-using System.Web;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
@@ -98,7 +96,7 @@ namespace BackOffice
             }
 
             string body = new StreamReader(request.InputStream, Encoding.UTF8).ReadToEnd();
-            NameValueCollection form = HttpUtility.ParseQueryString(body);
+            Dictionary<string, string> form = Form(body);
             JObject answer;
             switch (path.StartsWith(ApiPath) ? path.Substring(ApiPath.Length) : path)
             {
@@ -106,13 +104,13 @@ namespace BackOffice
                     answer = StoreShipOrder(Account(request.Headers["ApiOwner"], request.Headers["ApiKey"]), JObject.Parse(body), request.Url);
                     break;
                 case "order/validateLocation":
-                    answer = ValidateLocation(Account(form["ApiOwner"], form["ApiKey"]), JObject.Parse(form["RequestBody"] ?? "{}"));
+                    answer = ValidateLocation(Account(Value(form, "ApiOwner"), Value(form, "ApiKey")), JObject.Parse(Value(form, "RequestBody") ?? "{}"));
                     break;
                 case "order/fetchLocationList":
                     answer = FetchLocationList(Account(request.QueryString["pApiOwner"], request.QueryString["pApiKey"]), request.QueryString["pOrgId"]);
                     break;
                 case "order/ackResponseV2":
-                    answer = AckResponse(Account(form["ApiOwner"], form["ApiKey"]), JObject.Parse(form["RequestBody"] ?? "{}"));
+                    answer = AckResponse(Account(Value(form, "ApiOwner"), Value(form, "ApiKey")), JObject.Parse(Value(form, "RequestBody") ?? "{}"));
                     break;
                 case "common/lookUpValue":
                     answer = LookUpValue(Account(request.Headers["ApiOwner"], request.Headers["ApiKey"]), JObject.Parse(body));
@@ -266,6 +264,24 @@ namespace BackOffice
         private IEnumerable<JObject> ReasonCodes(JObject account, string lookUpCode)
         {
             return data["reasonCodes"].Cast<JObject>().Where(x => (string)x["orgId"] == (string)account["orgId"] && (string)x["lkUpCode"] == lookUpCode);
+        }
+
+        /// <summary>
+        /// The fields of a form-encoded body. System.Web is left alone: in a test host it would
+        /// replace the host's configuration.
+        /// </summary>
+        private static Dictionary<string, string> Form(string body)
+        {
+            var form = new Dictionary<string, string>();
+            foreach (string[] pair in body.Split('&').Select(x => x.Split(new[] { '=' }, 2)).Where(x => x.Length == 2))
+                form[WebUtility.UrlDecode(pair[0])] = WebUtility.UrlDecode(pair[1]);
+            return form;
+        }
+
+        private static string Value(Dictionary<string, string> form, string name)
+        {
+            string value;
+            return form.TryGetValue(name, out value) ? value : null;
         }
 
         private static string LineKey(JObject order, string lineNo)
