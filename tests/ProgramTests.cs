@@ -31,14 +31,15 @@ namespace Syviza.Notification.Tests
         [Test]
         public void StartShowsConfigureWithoutSettingsAndOrdersWithThem()
         {
-            using (new ModalAnswers())
+            using (var answers = new ModalAnswers())
             {
                 Start();
                 notify.ShowForm("orderMenu");
                 Assert.IsTrue(notify.ConfigureForm.Visible);
                 Assert.IsFalse(notify.OrderForm.Visible);
                 Assert.IsFalse(notify.OrderForm.timer.Enabled);
-                Ui.WaitFor(() => Ui.Field<ComboBox>(notify.ConfigureForm, "cmbLocation").DataSource != null, "the location list");
+                // No back office answers at App.config's address here, unless one was started.
+                Ui.WaitFor(() => answers.Texts.Count > 0 || Ui.Field<ComboBox>(notify.ConfigureForm, "cmbLocation").DataSource != null, "the location list");
 
                 SaveSettings("storeadmin", "key-1234", "ORG1", "LOC1", "560001");
                 notify.ShowForm("orderMenu");
