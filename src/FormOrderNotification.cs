@@ -357,7 +357,7 @@ namespace Syviza.Notification
 
         private void DgvOrders_CellMouseEnter(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.RowIndex < 0 || dgvOrders.Columns[e.ColumnIndex].DataPropertyName != "Image") return;
+            if (e.RowIndex < 0 || e.ColumnIndex != colImage.Index) return;
 
             var row = (OrderVM)dgvOrders.Rows[e.RowIndex].DataBoundItem;
             if (row.Image == null) return;
