@@ -103,9 +103,8 @@ using System.Threading.Tasks;
 
                 try
                 {
-                    // The URL is trimmed here, but the other fields go to the server untrimmed,
-                    // even though they are saved trimmed below.
-                    LocationValidateResponse message = await httpRequest.ValidateConfiguration(txtAPIUrl.Text.Trim(), txtApiOwner.Text, txtApikey.Text, locationCode, txtOrganiztionCode.Text, txtZipCode.Text);
+                    // The fields go to the server trimmed, as they are saved below.
+                    LocationValidateResponse message = await httpRequest.ValidateConfiguration(txtAPIUrl.Text.Trim(), txtApiOwner.Text.Trim(), txtApikey.Text.Trim(), locationCode.Trim(), txtOrganiztionCode.Text.Trim(), txtZipCode.Text.Trim());
                     // A response code of 0 means the settings passed. A non-numeric ResponseCode
                     // makes Convert.ToInt32 throw, which lands in the general catch below.
                     if (Convert.ToInt32(message.ResponseCode) == 0)

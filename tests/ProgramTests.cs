@@ -11,6 +11,7 @@ using Microsoft.Win32;
 using Newtonsoft.Json;
 using NUnit.Framework;
 using Syviza.Notification.Common;
+using Syviza.Notification.DependencyInjection;
 using Syviza.Notification.Helper;
 
 namespace Syviza.Notification.Tests
@@ -68,21 +69,33 @@ namespace Syviza.Notification.Tests
         }
 
         [Test]
-        public void FirstRunPointsUninstallEntryAtExecutable()
+        public void FirstRunPointsUninstallEntryAtExecutableAndCopiesShortcutToStartup()
         {
             const string entry = @"Software\Microsoft\Windows\CurrentVersion\Uninstall\syviza-test";
             using (RegistryKey key = Registry.CurrentUser.CreateSubKey(entry))
                 key.SetValue("DisplayName", Globals.ProductName);
+            // The Start-menu shortcut where ClickOnce puts it: Programs\Publisher\Product.appref-ms.
+            string programs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Programs), Globals.PublisherName);
+            string startup = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Startup),
+                Path.GetFileNameWithoutExtension(Application.ExecutablePath) + ".appref-ms");
+            Directory.CreateDirectory(programs);
+            File.WriteAllText(Path.Combine(programs, Globals.ProductName + ".appref-ms"), "shortcut");
             try
             {
                 File.WriteAllLines(DeploymentFile, new[] { "1.0.0.0", "1.0.0.0", "1.0.0.0" });
-                new ClickOnceHelper(Globals.PublisherName, Globals.ProductName).UpdateUninstallParameters();
+                IoC.Initialize();
+                var clickOnceHelper = new ClickOnceHelper(Globals.PublisherName, Globals.ProductName);
+                clickOnceHelper.UpdateUninstallParameters();
+                clickOnceHelper.AddShortcutToStartup();
                 using (RegistryKey key = Registry.CurrentUser.OpenSubKey(entry))
                     Assert.AreEqual(Application.ExecutablePath, key.GetValue("DisplayIcon"));
+                Assert.AreEqual("shortcut", File.ReadAllText(startup));
             }
             finally
             {
                 Registry.CurrentUser.DeleteSubKeyTree(entry);
+                Directory.Delete(programs, true);
+                File.Delete(startup);
             }
         }
 
@@ -177,6 +190,10 @@ namespace Syviza.Notification.Tests
                 new ViewModel.OrderVM { OrderQty = "7" });
             Assert.AreEqual("SO1", row.OrderNo);
             Assert.AreEqual("7", row.OrderQty);
+
+            // Getter-only properties such as ApiUrl and ConfigPath are skipped.
+            var copy = (AppSetting)new AppSetting().CopyProperties(new AppSetting { AppOwner = "storeadmin" }, new AppSetting());
+            Assert.AreEqual("storeadmin", copy.AppOwner);
         }
     }
 }

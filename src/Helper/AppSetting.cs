@@ -47,8 +47,8 @@ namespace Syviza.Notification.Helper
         }
 
         /// <summary>
-        /// Copies each public property whose name matches and whose type can be assigned.
-        /// Properties with no match are skipped.
+        /// Copies each public property whose name matches, whose type can be assigned and which
+        /// has a setter. Properties with no match are skipped.
         /// </summary>
         public object CopyProperties (object objSource, object objDestination)
         {
@@ -58,7 +58,7 @@ namespace Syviza.Notification.Helper
             {
                 foreach (var destProperty in destProperties)
                 {
-                    if (destProperty.Name == sourceProperty.Name && destProperty.PropertyType.IsAssignableFrom(sourceProperty.PropertyType))
+                    if (destProperty.Name == sourceProperty.Name && destProperty.CanWrite && destProperty.PropertyType.IsAssignableFrom(sourceProperty.PropertyType))
                     {
                         destProperty.SetValue(objDestination, sourceProperty.GetValue(objSource));
                         break;

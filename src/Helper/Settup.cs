@@ -163,6 +163,13 @@ namespace Syviza.Notification.Helper
                             if (logger.IsErrorEnabled) logger.Error(dde);
                             return;
                         }
+                        catch (DeploymentException de)
+                        {
+
+                            MessageBox.Show("Cannot install the latest version of the application. Error: " + de.Message, "Syviza Notification");
+                            if (logger.IsErrorEnabled) logger.Error(de);
+                            return;
+                        }
                     }
                 }
             }
@@ -216,8 +223,7 @@ namespace Syviza.Notification.Helper
                             string shortcutPath =
                                 Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Programs),
                                     companyName,
-                                    productName,
-                                    exeName + ApprefExtension);
+                                    productName + ApprefExtension);
 
 
                             // Copy the shortcut

@@ -115,12 +115,17 @@ namespace System.Deployment.Application
         public Version MinimumRequiredVersion { get; private set; }
     }
 
-    public class DeploymentDownloadException : Exception
+    public class DeploymentException : SystemException
+    {
+        public DeploymentException(string message) : base(message) { }
+    }
+
+    public class DeploymentDownloadException : DeploymentException
     {
         public DeploymentDownloadException(string message) : base(message) { }
     }
 
-    public class InvalidDeploymentException : Exception
+    public class InvalidDeploymentException : DeploymentException
     {
         public InvalidDeploymentException(string message) : base(message) { }
     }

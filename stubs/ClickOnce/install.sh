@@ -2,17 +2,15 @@
 # Install step of the ClickOnce stand-in: what a real ClickOnce install leaves beside the program.
 # Run it in the program's folder (src/bin/Debug/net48) with the installed, offered and minimum
 # versions. It writes deployment.txt, and the Start-menu shortcut as an executable script that
-# starts the program from this folder, at the two paths the program reads under Mono (where the
-# Programs folder is the working directory): the one Settup.Restart starts and the one
-# Settup.AddToStartup copies to the Startup folder.
+# starts the program from this folder, where the program reads it under Mono (the Programs folder
+# is the working directory): Settup.Restart starts it and Settup.AddToStartup copies it to the
+# Startup folder.
 set -e
 if [ $# -ne 3 ]; then
   echo "usage: $0 INSTALLED OFFERED MINIMUM" >&2
   exit 1
 fi
 printf '%s\n' "$1" "$2" "$3" > deployment.txt
-mkdir -p "Syviza/Syviza Notification"
-for shortcut in "Syviza/Syviza Notification.appref-ms" "Syviza/Syviza Notification/Syviza.Notification.appref-ms"; do
-  printf '#!/bin/sh\ncd '\''%s'\'' && exec mono Syviza.Notification.exe\n' "$PWD" > "$shortcut"
-  chmod +x "$shortcut"
-done
+mkdir -p Syviza
+printf '#!/bin/sh\ncd '\''%s'\'' && exec mono Syviza.Notification.exe\n' "$PWD" > "Syviza/Syviza Notification.appref-ms"
+chmod +x "Syviza/Syviza Notification.appref-ms"
