@@ -34,8 +34,8 @@ namespace Syviza.Notification
                     version = string.Format(version, System.Deployment.Application.ApplicationDeployment.CurrentDeployment.CurrentVersion);
                 else
                 {
-                    var ason = System.Reflection.Assembly.GetExecutingAssembly();
-                    var ver = System.Diagnostics.FileVersionInfo.GetVersionInfo(ason.Location);
+                    var assembly = System.Reflection.Assembly.GetExecutingAssembly();
+                    var ver = System.Diagnostics.FileVersionInfo.GetVersionInfo(assembly.Location);
                     version = string.Format(version, ver.FileVersion);
                 }
                 return version;
