@@ -171,9 +171,6 @@ using System.Threading.Tasks;
             // When no URL has been saved, the configured base address is used instead.
             txtAPIUrl.Text = string.IsNullOrEmpty(appSetting.ApiUrl) ? configuration.BaseAddress : appSetting.ApiUrl;
 
-            // Get Assembly Information
-            var assembly = System.Reflection.Assembly.GetExecutingAssembly();
-            System.Diagnostics.FileVersionInfo fileVersionInfo = System.Diagnostics.FileVersionInfo.GetVersionInfo(assembly.Location);
             lblVersionInfo.Text = configuration.GetVersionInfo;
             // BindLocations is async void, so Load finishes before the location list arrives. The
             // saved location is selected later, once the call returns.

@@ -67,8 +67,6 @@ namespace Syviza.Notification.Helper
 			{
 				if (logEvent.Level >= this._TriggerSendingLevel)
 				{
-					// Computed but not placed in the subject.
-					string messageContent = logEvent.ExceptionObject != null ? logEvent.ExceptionObject.Message : logEvent.RenderedMessage;
                     if (currentSetting != null) { 
 
                         base.Subject = string.Format("[{0}- Syviza Notification] : {1} , {2} ,{3} ", logEvent.Level,currentSetting.OrgCode,currentSetting.LocationCode,workstationId);
