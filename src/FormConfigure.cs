@@ -9,13 +9,11 @@ using log4net;
 using System.Text.RegularExpressions;
 using System.IO;
 using System.Net.Http;
+using System.Threading.Tasks;
 
 namespace Syviza.Notification
 {
     #region " Class"
-
-using System.Threading.Tasks;
-
     public partial class FormConfigure : Form
     {
 
@@ -107,7 +105,7 @@ using System.Threading.Tasks;
                     LocationValidateResponse message = await httpRequest.ValidateConfiguration(txtAPIUrl.Text.Trim(), txtApiOwner.Text.Trim(), txtApikey.Text.Trim(), locationCode.Trim(), txtOrganiztionCode.Text.Trim(), txtZipCode.Text.Trim());
                     // A response code of 0 means the settings passed. A non-numeric ResponseCode
                     // makes Convert.ToInt32 throw, which lands in the general catch below.
-                    if (Convert.ToInt32(message.ResponseCode) == 0)
+                    if (Convert.ToInt32(message.ResponseCode) == (int)Constants.Response.Success)
                     {
                         MessageBox.Show(message.ResponseMessage, "Syviza Notification", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
@@ -133,7 +131,7 @@ using System.Threading.Tasks;
                         frmOrder.timer.Enabled = true;
                         Hide();
                     }
-                    else if (Convert.ToInt32(message.ResponseCode) == 1104)
+                    else if (Convert.ToInt32(message.ResponseCode) == (int)Constants.Response.Faliure)
                     {
                         // For code 1104 the text shown comes from RequestStatus.ErrorDesc, not
                         // ResponseMessage.
